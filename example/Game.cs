@@ -67,7 +67,7 @@ public static class Game
         return o;
     }
 
-    // Sets fields, private ones too, as the editor's inspector does.
+    // Adds a component and sets its fields, private ones too, as the editor's inspector does.
     static T Add<T>(GameObject o, params object[] fields) where T : Component, new()
     {
         var component = o.AddComponent<T>();
